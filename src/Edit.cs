@@ -4,7 +4,6 @@ using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Exceptions;
 using System.Web;
 using System.Collections;
-using DotNetNuke.Entities.Users;
 using System.Web;
 using System.Web.UI;
 using System.Data.SqlClient;
@@ -28,12 +27,9 @@ namespace NorroRo
     using System.Xml.Xsl;
     using DotNetNuke;
     using DotNetNuke.Common.Utilities;
-    using DotNetNuke.Entities.Portals;
     using DotNetNuke.Entities.Modules;
     using DotNetNuke.Security;
-    using DotNetNuke.Security.Roles;
     using DotNetNuke.Services.Exceptions;
-    using DotNetNuke.Services.Mail;
     using System.Web.UI.WebControls; 
 
 

@@ -1,7 +1,5 @@
 #region Usings
 
-using DotNetNuke.Entities.Users;
-using DotNetNuke.Services.Search;
 using System.Data.SqlClient;
 using DotNetNuke.Entities.Modules;
 

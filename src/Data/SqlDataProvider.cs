@@ -1,0 +1,9 @@
+namespace NorroRo.Data
+{
+    /// <summary>
+    /// The SQL Server provider that DataProvider.Instance() creates.
+    /// </summary>
+    public class SqlDataProvider : DataProvider
+    {
+    }
+}
