@@ -9,6 +9,8 @@ namespace DotNetNuke.Framework.Providers
 {
     public class ProviderConfiguration
     {
+        private static readonly Hashtable configurations = Hashtable.Synchronized(new Hashtable());
+
         public string DefaultProvider { get; internal set; }
 
         public Hashtable Providers { get; } = new Hashtable();
@@ -18,7 +20,11 @@ namespace DotNetNuke.Framework.Providers
         /// </summary>
         public static ProviderConfiguration GetProviderConfiguration(string strProvider)
         {
-            return (ProviderConfiguration)ConfigurationManager.GetSection("dotnetnuke/" + strProvider);
+            if (!configurations.ContainsKey(strProvider))
+            {
+                configurations[strProvider] = ConfigurationManager.GetSection("dotnetnuke/" + strProvider);
+            }
+            return (ProviderConfiguration)configurations[strProvider];
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the DNN host, which can't be had here: its error display, localization, cache and
 // security levels, with only the members that the module calls.
 using System;
+using System.Collections;
 using System.Web;
 using System.Web.UI;
 using System.Xml;
@@ -38,11 +39,16 @@ namespace DotNetNuke.Services.Localization
 
 namespace DotNetNuke.Common.Utilities
 {
+    /// <summary>
+    /// The host's cache, kept for the life of the process.
+    /// </summary>
     public static class DataCache
     {
+        private static readonly Hashtable cache = Hashtable.Synchronized(new Hashtable());
+
         public static void SetCache(string cacheKey, object objObject)
         {
-            HttpRuntime.Cache.Insert(cacheKey, objObject);
+            cache[cacheKey] = objObject;
         }
     }
 }
