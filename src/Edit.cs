@@ -265,17 +265,13 @@ namespace NorroRo
         }
 
         /// <summary>
-        /// Only hides the size fields when the box becomes checked; unchecking it again does not
-        /// show them, and the fields stay hidden until something else resets Visible.
+        /// Hides the size fields when the box becomes checked, and shows them again when it is
+        /// unchecked.
         /// </summary>
         protected void CheckBoxMode_CheckedChanged(object sender, EventArgs e)
         {
-            if (CheckBoxMode.Checked)
-            {
-                width.Visible = false;
-                height.Visible = false;
-               
-            }
+            width.Visible = !CheckBoxMode.Checked;
+            height.Visible = !CheckBoxMode.Checked;
         }
     }
 }

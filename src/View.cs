@@ -99,9 +99,8 @@ namespace NorroRo
                         ((Literal)mydocType).Text = Environment.NewLine + "<!DOCTYPE html>";
                     }
                 }
-                // The meta tags are added only on the first request, so a postback renders the
-                // page without them.
-                if (!Page.IsPostBack)
+                // The meta tags are added on every request, as the doctype is: controls added to
+                // the header in code are not kept across a postback.
                 {
                     if (AllowCaptureCheckBox != "")
                     {

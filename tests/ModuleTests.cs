@@ -31,6 +31,19 @@ namespace NorroRo.Tests
         }
 
         [Fact]
+        public void CheckingTheModeHidesTheSizeFieldsAndUncheckingShowsThemAgain()
+        {
+            string checkedMode = host.PostBack("?ctl=Edit&mid=7", host.Get("?ctl=Edit&mid=7"),
+                                               "__EVENTTARGET=module$CheckBoxMode", "CheckBoxMode=on");
+            Assert.DoesNotContain("module$txtHeight", checkedMode);
+            Assert.DoesNotContain("module$txtWidth", checkedMode);
+
+            string uncheckedMode = host.PostBack("?ctl=Edit&mid=7", checkedMode, "__EVENTTARGET=module$CheckBoxMode");
+            Assert.Contains("module$txtHeight", uncheckedMode);
+            Assert.Contains("module$txtWidth", uncheckedMode);
+        }
+
+        [Fact]
         public void ViewWritesTheModesMarkerAndTheTagsOfTheFlagsSwitchedOn()
         {
             host.Save(2, "btnRadio=Debug", "CheckBoxKeyboard=on", "CheckBoxPrint=on");
@@ -42,6 +55,14 @@ namespace NorroRo.Tests
             Assert.DoesNotContain("artis-allowcapture", view);
             Assert.DoesNotContain("artis-allowsave", view);
             Assert.DoesNotContain("artis-allowremote", view);
+        }
+
+        [Fact]
+        public void ViewKeepsTheTagsOnAPostback()
+        {
+            host.Save(8, "CaptureCheckBox=on");
+
+            Assert.Contains("artis-allowcapture", host.PostBack("?mid=8", host.Get("?mid=8")));
         }
 
         [Fact]
