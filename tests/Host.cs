@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
@@ -77,10 +78,8 @@ namespace NorroRo.Tests
         public string Save(int moduleId, params string[] fields)
         {
             string query = "?ctl=Edit&mid=" + moduleId;
-            string[] save = new string[fields.Length + 1];
-            fields.CopyTo(save, 0);
-            save[fields.Length] = "btnsave=Save";
-            return PostBack(query, Get(query), save);
+            var save = new List<string>(fields) { "btnsave=Save" };
+            return PostBack(query, Get(query), save.ToArray());
         }
 
         public void Dispose()
