@@ -35,7 +35,7 @@ namespace NorroRo
         private String AllowPrintCheckBox = "";
         private String Allowdebug = "";
         private String Allowactive = "";
-        private String Allowadisable = "";
+        private String Allowdisabled = "";
         #region Web Form Designer Generated Code
 
         override protected void OnInit(EventArgs e)
@@ -94,7 +94,7 @@ namespace NorroRo
                     {
                         ((Literal)mydocType).Text = "<!-- ArtisReader -->" + Environment.NewLine + "<!DOCTYPE html>";
                     }
-                    if (Allowadisable != "")
+                    if (Allowdisabled != "")
                     {
                         ((Literal)mydocType).Text = Environment.NewLine + "<!DOCTYPE html>";
                     }
@@ -245,11 +245,11 @@ namespace NorroRo
                 {
                     if (Radiovalue.ToString() == "Disabled")
                     {
-                        Allowadisable = Radiovalue.ToString();
+                        Allowdisabled = Radiovalue.ToString();
                     }
                     else
                     {
-                        Allowadisable = "";
+                        Allowdisabled = "";
                     }
                 }
 
