@@ -129,7 +129,7 @@ namespace NorroRo
 
             object UserList_txtBoxHegiht = settings["UserList_txtBoxHegiht"];
             object UserList_txtBoxWidth = settings["UserList_txtBoxWidth"];
-            object UserList_UserList_CheckBoxModeKisko = settings["UserList_CheckBoxModeKisko"];
+            object UserList_CheckBoxModeKisko = settings["UserList_CheckBoxModeKisko"];
 
             // Assigning Text on a RadioButtonList selects the item whose value matches; the value
             // must be one of the list's items, otherwise the list does not accept it.
@@ -181,9 +181,8 @@ namespace NorroRo
             {
                 txtWidth.Text = UserList_txtBoxWidth.ToString();
             }
-            // The stored key spells "Kisko" while the local variable repeats "UserList_"; only the
-            // string key has to match SaveSetting.
-            if (UserList_UserList_CheckBoxModeKisko != null && UserList_UserList_CheckBoxModeKisko.ToString() == "true")
+            // The stored key spells "Kisko"; it has to match the key that SaveSetting writes.
+            if (UserList_CheckBoxModeKisko != null && UserList_CheckBoxModeKisko.ToString() == "true")
             {
                 CheckBoxMode.Checked = true;
             }
