@@ -115,8 +115,7 @@ namespace NorroRo
             // Each stored value may be missing (null) when the module has never been saved, in
             // which case the control keeps its markup default.
             var moduleController = new ModuleController();
-            Hashtable settings = new System.Collections.Hashtable();
-            settings = moduleController.GetModuleSettings(ModuleId);
+            Hashtable settings = moduleController.GetModuleSettings(ModuleId);
             object Radiovalue = settings["UserList_Radiobutton"];
             object RadioCheckValue = settings["UserList_RadioButtonCheck"];
             object UserList_MultiLinetxtbox = settings["UserList_MultiLinetxtbox"];

@@ -179,8 +179,7 @@ namespace NorroRo
         private void loadSetting()
         {
             var moduleController = new DotNetNuke.Entities.Modules.ModuleController();
-            Hashtable settings = new System.Collections.Hashtable();
-            settings = moduleController.GetModuleSettings(ModuleId);
+            Hashtable settings = moduleController.GetModuleSettings(ModuleId);
             object Radiovalue = settings["UserList_Radiobutton"];
             object RadioButtonCheck = settings["UserList_RadioButtonCheck"];
             object UserList_MultiLinetxtbox = settings["UserList_MultiLinetxtbox"];
